@@ -15,7 +15,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public const float screenWidth = 1080f, screenHeight = 1920f, orthographicSize = 5f;
+        const float screenWidth = 1080f, screenHeight = 1920f, orthographicSize = 5f;
 
         public static Camera main
         {

@@ -24,7 +24,6 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public override bool Equals(object other) { return other is Vector2 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode(); }
-        public override string ToString() { return $"({x:F2}, {y:F2})"; }
     }
 
     public struct Vector3
@@ -44,7 +43,6 @@ namespace UnityEngine
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
         public override bool Equals(object other) { return other is Vector3 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
-        public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 

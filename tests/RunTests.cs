@@ -69,9 +69,7 @@ public class RunTests : SceneTest
         Assert.True(Sprite.enabled);
         Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
         Program.Frames(1);
-        Assert.Equal(RigidbodyType2D.Static, Body.bodyType);
-        Assert.False(Sprite.enabled);
-        Assert.True(game.Dead.activeSelf);
+        AssertDead(RigidbodyType2D.Static);
     }
 
     [Fact]
@@ -130,9 +128,7 @@ public class RunTests : SceneTest
         Spawn(game.Shuriken, 0.4f, 1.2f);
         Program.Frames(1);
         Assert.Null(GameObject.Find("Shuriken(Clone)"));
-        Assert.Equal(RigidbodyType2D.Static, Body.bodyType);
-        Assert.False(Sprite.enabled);
-        Assert.True(game.Dead.activeSelf);
+        AssertDead(RigidbodyType2D.Static);
         Program.Frames(25);
         GameManager manager = game.GameManager.GetComponent<GameManager>();
         Assert.True(manager.lost);
@@ -151,9 +147,7 @@ public class RunTests : SceneTest
         Program.Frames(1);
         Assert.True(game.Ground.GetComponent<BoxCollider2D>().isTrigger);
         for (int i = 0; i < 200 && Sprite.enabled; i++) Program.Frames(1);
-        Assert.Equal(RigidbodyType2D.Kinematic, Body.bodyType);
-        Assert.False(Sprite.enabled);
-        Assert.True(game.Dead.activeSelf);
+        AssertDead(RigidbodyType2D.Kinematic);
     }
 
     [Fact]

@@ -45,6 +45,13 @@ public abstract class SceneTest
         game.Ninja.transform.position = new Vector3(0f, y);
     }
 
+    protected void AssertDead(RigidbodyType2D stopped)
+    {
+        Assert.Equal(stopped, Body.bodyType);
+        Assert.False(Sprite.enabled);
+        Assert.True(game.Dead.activeSelf);
+    }
+
     protected static GameObject Spawn(GameObject prefab, float x, float y)
     {
         return Object.Instantiate(prefab, new Vector3(x, y), Quaternion.identity);

@@ -94,7 +94,7 @@ public class WorldTests : SceneTest
     {
         StartRun();
         Map map = game.Map.GetComponent<Map>();
-        Hold(56.5f);
+        Hold(46.5f);
         Program.Frames(200);
         Assert.NotNull(map.GroupFlyingLantern.GetComponentInChildren<FlyingLantern>());
         Assert.Null(map.GroupGai.GetComponentInChildren<Gai>());
