@@ -32,18 +32,11 @@ public static class Scenes
     }
 
     /// <summary>A sprite with a box collider and a body.</summary>
-    public static Rigidbody2D Body(GameObject go, float gravity, float size = 1f)
+    public static void Body(GameObject go, float gravity, float size = 1f)
     {
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
-        Rigidbody2D body = go.AddComponent<Rigidbody2D>();
-        body.gravityScale = gravity;
-        return body;
-    }
-
-    public static Text Label(GameObject go)
-    {
-        return go.AddComponent<Text>();
+        go.AddComponent<Rigidbody2D>().gravityScale = gravity;
     }
 }
 
@@ -52,7 +45,7 @@ public class MainGame
     public static MainGame Current;
     public GameObject Camera, Ninja, Ground, Dead, AI, GameManager, Map, UI, PlayGameUI, Score, BGSound,
         PauseButton, PTP, HighScore, PauseCanvas, PlayButton, UIPause, UIScoreText, SettingControl, SwipeUp,
-        CaiText, ChuKia, ColoChange, BackChe, Intro, GroupRip, Shuriken, FirstArrow;
+        CaiText, ChuKia, ColoChange, BackChe, Intro, GroupRip, Shuriken;
     public GameObject[] Walls;
     public PlayerValues Values;
 
@@ -142,9 +135,9 @@ public class MainGame
         PlayButton = Scenes.Make("PlayButton", 0f, 0f);
         UIPause = Scenes.Make("UIPause", 0f, 0f);
         UIScoreText = Scenes.Make("UIScoreText", 0f, 0f, false);
-        Scenes.Label(Scenes.Make("ScoreLabel", 0f, 0f)).transform.SetParent(UIScoreText.transform);
+        Scenes.Make("ScoreLabel", 0f, 0f).AddComponent<Text>().transform.SetParent(UIScoreText.transform);
         GroupRip = Scenes.Make("GroupRip", 0f, 0f);
-        manager.UIScore = Scenes.Label(Score);
+        manager.UIScore = Score.AddComponent<Text>();
         manager.Ninja = Ninja;
         manager.AI = AI;
         manager.Rip = Scenes.Prefab("Rip");
@@ -181,7 +174,7 @@ public class MainGame
         hazards.FirstGai = Scenes.Make("FirstGai", 0f, 0f);
         hazards.FirstFlyingLantern = Scenes.Make("FirstFlyingLantern", 0f, 0f);
         hazards.FirstChongChong = Scenes.Make("FirstChongChong", 0f, 0f);
-        FirstArrow = hazards.FirstArrow = Scenes.Make("FirstArrow", 0f, 0f);
+        hazards.FirstArrow = Scenes.Make("FirstArrow", 0f, 0f);
         for (int i = 0; i < 6; i++) hazards.Lantern[i] = Scenes.Prefab("Lantern" + i);
         for (int i = 0; i < 2; i++)
         {
@@ -213,7 +206,7 @@ public class MainGame
         HighScore = Scenes.Make("HighScore", 0f, 0f, false);
         HighScore best = HighScore.AddComponent<HighScore>();
         best.Ninja = Ninja;
-        best.HighScoreUI = Scenes.Label(HighScore);
+        best.HighScoreUI = HighScore.AddComponent<Text>();
         contact.Ninja = Ninja;
         contact.GameManager = GameManager;
         contact.PlayGameUI = PlayGameUI;

@@ -81,6 +81,7 @@ namespace UnityEngine
                 body.transform.position += body.velocity * Engine.step;
 
             BoxCollider2D[] boxes = Engine.Active().Select(g => g.GetComponent<BoxCollider2D>()).Where(c => c != null && c.enabled).ToArray();
+            Rigidbody2D[] bodies = boxes.Select(c => c.GetComponent<Rigidbody2D>()).ToArray();
             var meeting = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             var starting = new List<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < boxes.Length; i++)
@@ -88,11 +89,11 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Length; j++)
                 {
                     BoxCollider2D a = boxes[i], b = boxes[j];
-                    if (a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null || !a.Meets(b)) continue;
+                    if (bodies[i] == null && bodies[j] == null || !a.Meets(b)) continue;
                     meeting.Add((a, b));
                     if (!contacts.Contains((a, b))) starting.Add((a, b));
                     if (a.isTrigger || b.isTrigger) continue;
-                    foreach (Rigidbody2D body in new[] { a.GetComponent<Rigidbody2D>(), b.GetComponent<Rigidbody2D>() })
+                    foreach (Rigidbody2D body in new[] { bodies[i], bodies[j] })
                     {
                         if (body == null || !before.ContainsKey(body)) continue;
                         body.transform.position = before[body];

@@ -227,7 +227,7 @@ public class RunTests : SceneTest
         GameObject screen = Scenes.Make("GameOver", 0f, 0f);
         Restart over = screen.AddComponent<Restart>();
         over.playerValues = new PlayerValues { Highscore = 42 };
-        over.UI_Highest = Scenes.Label(screen);
+        over.UI_Highest = screen.AddComponent<Text>();
         Program.Frames(1);
         Assert.Equal("Your highest: 42 m", over.UI_Highest.text);
         Input.touches = new[] { new Touch() };
