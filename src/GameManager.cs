@@ -76,14 +76,14 @@ public class GameManager : MonoBehaviour
             UIScoreText.GetComponentInChildren<Text>().text = string.Empty + "Score ".Replace(" ", "\r\n");
             UIScoreText.GetComponentInChildren<Text>().text += ScoreMax;
             lost = true;
-            // This guard keeps the lose sound to a single play.
+            // This guard keeps the lose sound and the slide of PauseCanvas to a single start.
             if (playsound == false)
             {
                 AudioSource LoseSound = GetComponent<AudioSource>();
                 LoseSound.Play();
                 playsound = true;
+                StartCoroutine(runDown());
             }
-            StartCoroutine(runDown());
         }
     }
     void TaoMo()

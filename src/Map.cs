@@ -112,8 +112,8 @@ public class Map : MonoBehaviour
                 pos_arrow = new Vector3(4f, GOArrow[count_arrow].transform.position.y + 10, 0f);
             }
             count_arrow += 1;
-            // Integer Range(1, 2) returns only 1.
-            dir_arrow = UnityEngine.Random.Range(1, 2);
+            // Integer Range(1, 3) returns 1 or 2.
+            dir_arrow = UnityEngine.Random.Range(1, 3);
             GOArrow[count_arrow] = Instantiate(Arrow[0], pos_arrow, Quaternion.identity) as GameObject;
             if(dir_arrow == 1)
             {

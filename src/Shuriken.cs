@@ -76,9 +76,8 @@ public class Shuriken : MonoBehaviour
         GetComponent<Rigidbody2D>().gravityScale = 0;
         // Detaching unparents every sibling of this star too, not only this one.
         transform.parent.DetachChildren();
-        // Random.Range with ints excludes the top value, so only clips 0 to 4 of the six slots are
-        // ever picked.
-        GetComponent<AudioSource>().clip = shurikensounds[Random.Range(0, 5)];
+        // Random.Range with ints excludes the top value, so this picks any of the six clips.
+        GetComponent<AudioSource>().clip = shurikensounds[Random.Range(0, 6)];
         GetComponent<AudioSource>().Play();
     }
     void Destroy()

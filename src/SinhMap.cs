@@ -40,8 +40,8 @@ public class SinhMap : MonoBehaviour
         }
         else if (Player.transform.position.y > NextMap.transform.position.y)
         {
-            // Score bands widen the pool: up to 70 picks 1 to 4, up to 100 picks 1 to 9, up to 120
-            // picks 1 to 11. Above 120 num keeps its last value, so that chunk repeats.
+            // Score bands widen the pool: up to 70 picks 1 to 4, up to 100 picks 1 to 9, above that
+            // 1 to 11.
             if(GameManager.GetComponent<GameManager>().Score <= 70)
             {
                 num = Random.Range(1, 5);
@@ -50,7 +50,7 @@ public class SinhMap : MonoBehaviour
             {
                 num = Random.Range(1, 10);
             }
-            else if(GameManager.GetComponent<GameManager>().Score <= 120)
+            else
             {
                 num = Random.Range(1, 12);
             }

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Same hazard and wall handling as PlayerMovement, but it uses the 3D Rigidbody, so a ninja with
-/// only a Rigidbody2D would make GetComponent return null here.
+/// Same hazard and wall handling as PlayerMovement, but a hit makes the ninja's body kinematic.
 /// </summary>
 public class Stupid2D : MonoBehaviour
 {
@@ -33,7 +32,7 @@ public class Stupid2D : MonoBehaviour
         if (other.gameObject.tag == "Shuriken" || other.gameObject.tag == "Gai" || other.gameObject.tag == "Arrow")
         {
             Destroy(other.gameObject);
-            Ninja.GetComponent<Rigidbody>().isKinematic = true;
+            Ninja.GetComponent<Rigidbody2D>().isKinematic = true;
             transform.GetComponent<SpriteRenderer>().enabled = false;
             Dead.SetActive(true);
         }

@@ -15,6 +15,11 @@ namespace UnityEngine
         public float gravityScale = 1f;
         public RigidbodyType2D bodyType;
         public RigidbodyConstraints2D constraints;
+        public bool isKinematic
+        {
+            get { return bodyType == RigidbodyType2D.Kinematic; }
+            set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
+        }
         internal Vector2 force;
 
         public void AddForce(Vector2 f) { force += f; }

@@ -129,6 +129,10 @@ public class RunTests : SceneTest
         Program.Frames(1);
         Assert.Null(GameObject.Find("Shuriken(Clone)"));
         AssertDead(RigidbodyType2D.Static);
+        Program.Frames(3);
+        Vector3 at = game.PauseCanvas.transform.localPosition;
+        Program.Frames(1);
+        Assert.Equal(0.5f, Vector3.Distance(at, game.PauseCanvas.transform.localPosition), 3);
         Program.Frames(25);
         GameManager manager = game.GameManager.GetComponent<GameManager>();
         Assert.True(manager.lost);
@@ -151,19 +155,19 @@ public class RunTests : SceneTest
     }
 
     [Fact]
-    public void Stupid2DKillsANinjaWithA3DBody()
+    public void Stupid2DKillsTheNinja()
     {
         StartRun();
         GameObject other = Scenes.Make("Other", 0f, 0f);
         other.AddComponent<SpriteRenderer>();
         other.AddComponent<BoxCollider2D>();
-        other.AddComponent<Rigidbody>();
+        other.AddComponent<Rigidbody2D>().gravityScale = 0f;
         Stupid2D script = other.AddComponent<Stupid2D>();
         script.Ninja = other;
         script.Dead = game.Dead;
         Spawn(game.Shuriken, 0.5f, 0f);
         Program.Frames(1);
-        Assert.True(other.GetComponent<Rigidbody>().isKinematic);
+        Assert.True(other.GetComponent<Rigidbody2D>().isKinematic);
         Assert.False(other.GetComponent<SpriteRenderer>().enabled);
         Assert.True(game.Dead.activeSelf);
         Assert.Null(GameObject.Find("Shuriken(Clone)"));

@@ -67,8 +67,8 @@ public class WorldTests : SceneTest
         Assert.InRange(picks[1].Max(), 5, 9);
         Assert.InRange(picks[2].Min(), 1, 11);
         Assert.InRange(picks[2].Max(), 1, 11);
-        Assert.Single(picks[3].Distinct());
-        Assert.Equal(picks[2].Last(), picks[3][0]);
+        Assert.InRange(picks[3].Max(), 1, 11);
+        Assert.NotEqual(picks[3].Min(), picks[3].Max());
     }
 
     [Fact]
@@ -84,9 +84,8 @@ public class WorldTests : SceneTest
         Assert.InRange(map.GroupChongChong.GetComponentInChildren<ChongChong>().transform.position.y, 128.3f, 128.5f);
         GameObject arrow = GameObject.Find("Arrow(Clone)");
         Assert.Equal(10f, arrow.transform.position.y, 3);
-        Assert.InRange(arrow.transform.position.x, 4f, 4.5f);
-        Assert.Equal(270f, arrow.transform.eulerAngles.z, 3);
-        Assert.Equal(1, arrow.GetComponent<Arrow>().dir_arrow);
+        Assert.InRange(arrow.transform.position.x, 3.5f, 4.5f);
+        Assert.Equal(arrow.GetComponent<Arrow>().dir_arrow == 1 ? 270f : 90f, arrow.transform.eulerAngles.z, 3);
     }
 
     [Fact]
@@ -141,7 +140,7 @@ public class WorldTests : SceneTest
         Assert.True(star.GetComponent<Rigidbody2D>().velocity.y < 0f);
         Assert.Equal(1.7f, thrown.ForceShuriken);
         Assert.True(star.GetComponent<AudioSource>().isPlaying);
-        Assert.Contains(star.GetComponent<AudioSource>().clip, thrown.shurikensounds.Take(5));
+        Assert.Contains(star.GetComponent<AudioSource>().clip, thrown.shurikensounds);
     }
 
     [Fact]
@@ -160,7 +159,7 @@ public class WorldTests : SceneTest
         float x = game.AI.transform.position.x;
         Program.Frames(2);
         Assert.Null(GameObject.Find("Shuriken(Clone)"));
-        Assert.Equal(x, game.AI.transform.position.x, 3);
+        Assert.Equal(x, game.AI.transform.position.x, 0.001f);
     }
 
     [Fact]
