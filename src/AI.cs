@@ -54,7 +54,7 @@ public class AI : MonoBehaviour
     {
         if(!GameManager.GetComponent<GameManager>().lost)
         {
-            GO = Instantiate(Shuriken, new Vector3(transform.position.x + direction * 0.48f, transform.position.y + 0.53f, transform.position.z), Quaternion.identity) as GameObject;
+            GO = Instantiate(Shuriken, new Vector3(transform.position.x + direction * 0.48f, transform.position.y + 0.53f, transform.position.z), Quaternion.identity);
             GO.GetComponent<Shuriken>().AIPos = transform.position;
             // SetParent keeps world scale, so localScale is set afterwards to override it.
             GO.transform.SetParent(transform);

@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour
     void TaoMo()
     {
         // With numGraves 3 it lands 139.5 units above RealRip.
-        NewRip = Instantiate(Rip, RealRip.transform.position + new Vector3(0, 46.5f * numGraves), Quaternion.identity) as GameObject;
+        NewRip = Instantiate(Rip, RealRip.transform.position + new Vector3(0, 46.5f * numGraves), Quaternion.identity);
         NewRip.transform.SetParent(GroupRip.transform);
         numGraves += 1;
         NewRip.transform.eulerAngles = RealRip.transform.eulerAngles;

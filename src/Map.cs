@@ -66,7 +66,7 @@ public class Map : MonoBehaviour
         {
             count_lantern += 1;
             // Integer Random.Range excludes its upper bound, so this picks Lantern 0 to 5.
-            GOLantern[count_lantern] = Instantiate(Lantern[UnityEngine.Random.Range(0, 6)], new Vector3(0f, GOLantern[count_lantern - 1].transform.position.y + 10), Quaternion.identity) as GameObject;
+            GOLantern[count_lantern] = Instantiate(Lantern[UnityEngine.Random.Range(0, 6)], new Vector3(0f, GOLantern[count_lantern - 1].transform.position.y + 10), Quaternion.identity);
             GOLantern[count_lantern].transform.SetParent(GroupLantern.transform);
             // Moves the new object back into slot 0 and restores the count, so counts are always 0
             // between calls.
@@ -79,7 +79,7 @@ public class Map : MonoBehaviour
         {
             count_gai += 1;
             // Prefab 0 or 1, at a random x in [-2, 2], 10 units above the player.
-            GOGai[count_gai] = Instantiate(Gai[UnityEngine.Random.Range(0, 2)], new Vector3(UnityEngine.Random.Range(-2f, 2f), Ninja.transform.position.y + 10, 0f), Quaternion.identity) as GameObject;
+            GOGai[count_gai] = Instantiate(Gai[UnityEngine.Random.Range(0, 2)], new Vector3(UnityEngine.Random.Range(-2f, 2f), Ninja.transform.position.y + 10, 0f), Quaternion.identity);
             GOGai[count_gai].transform.SetParent(GroupGai.transform);
             GOGai[count_gai - 1] = GOGai[count_gai];
             count_gai -= 1;
@@ -87,7 +87,7 @@ public class Map : MonoBehaviour
         if(GOFlyingLantern[count_flyinglantern].transform.position.y < Ninja.transform.position.y && GameManager.GetComponent<GameManager>().Score >= 50)
         {
             count_flyinglantern += 1;
-            GOFlyingLantern[count_flyinglantern] = Instantiate(FlyingLantern[UnityEngine.Random.Range(0, 2)], new Vector3(0f, Ninja.transform.position.y + 12, 0f), Quaternion.identity) as GameObject;
+            GOFlyingLantern[count_flyinglantern] = Instantiate(FlyingLantern[UnityEngine.Random.Range(0, 2)], new Vector3(0f, Ninja.transform.position.y + 12, 0f), Quaternion.identity);
             GOFlyingLantern[count_flyinglantern].transform.SetParent(GroupFlyingLantern.transform);
             GOFlyingLantern[count_flyinglantern - 1] = GOFlyingLantern[count_flyinglantern];
             count_flyinglantern -= 1;
@@ -95,7 +95,7 @@ public class Map : MonoBehaviour
         if (GOChongChong[count_chongchong].transform.position.y < Ninja.transform.position.y && GameManager.GetComponent<GameManager>().Score >= 100)
         {
             count_chongchong += 1;
-            GOChongChong[count_chongchong] = Instantiate(ChongChong[0], new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), Ninja.transform.position.y + 12, 0f), Quaternion.identity) as GameObject;
+            GOChongChong[count_chongchong] = Instantiate(ChongChong[0], new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), Ninja.transform.position.y + 12, 0f), Quaternion.identity);
             GOChongChong[count_chongchong].transform.SetParent(GroupChongChong.transform);
             GOChongChong[count_chongchong - 1] = GOChongChong[count_chongchong];
             count_chongchong -= 1;
@@ -114,7 +114,7 @@ public class Map : MonoBehaviour
             count_arrow += 1;
             // Integer Range(1, 3) returns 1 or 2.
             dir_arrow = UnityEngine.Random.Range(1, 3);
-            GOArrow[count_arrow] = Instantiate(Arrow[0], pos_arrow, Quaternion.identity) as GameObject;
+            GOArrow[count_arrow] = Instantiate(Arrow[0], pos_arrow, Quaternion.identity);
             if(dir_arrow == 1)
             {
                 GOArrow[count_arrow].transform.eulerAngles = new Vector3(0, 0, -90);
