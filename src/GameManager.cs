@@ -73,14 +73,13 @@ public class GameManager : MonoBehaviour
             UIPause.SetActive(false);
             PlayButton.SetActive(false);
             UIScoreText.SetActive(true);
-            UIScoreText.GetComponentInChildren<Text>().text = string.Empty + "Score ".Replace(" ", "\r\n");
+            UIScoreText.GetComponentInChildren<Text>().text = "Score\r\n";
             UIScoreText.GetComponentInChildren<Text>().text += ScoreMax;
             lost = true;
             // This guard keeps the lose sound and the slide of PauseCanvas to a single start.
             if (playsound == false)
             {
-                AudioSource LoseSound = GetComponent<AudioSource>();
-                LoseSound.Play();
+                GetComponent<AudioSource>().Play();
                 playsound = true;
                 StartCoroutine(runDown());
             }
