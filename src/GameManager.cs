@@ -63,7 +63,7 @@ public class GameManager : MonoBehaviour
         {
          if (Mathf.RoundToInt(Ninja.transform.position.y + 3.5f) / 50 + 1 > numAI)
          {
-          SinhMap();
+          SinhAI();
          }
         }
 
@@ -102,7 +102,7 @@ public class GameManager : MonoBehaviour
         }
         yield return null;
     }
-    void SinhMap()
+    void SinhAI()
     {
         // GroupRip must hold at least numAI children; parenting to the camera makes it follow the
         // view.
